@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pulls the first particle toward a point offset from the player and removes it near the player,
+/// Pulls each particle toward a point offset from the player and removes it near the player,
 /// then destroys itself after about one second.
 /// </summary>
 public class GoldParticleScript : MonoBehaviour {
@@ -28,8 +28,8 @@ public class GoldParticleScript : MonoBehaviour {
 
 		timer += Time.deltaTime;
 
-		// Only index 0 is moved each frame.
-		while (i < 1){
+		// Every particle read is moved each frame.
+		while (i < count){
 						particles [i].position = Vector3.Lerp (particles [i].position, 
 			                                       new Vector3 (playerObj.position.x + 1, playerObj.position.y, playerObj.position.z + 1), 0.1f);
 						// Kills the particle once it is within one unit vertically of the player.

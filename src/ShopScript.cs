@@ -184,9 +184,8 @@ public class ShopScript : MonoBehaviour {
 		if (objSelected != null) {
 
 						#region bonu1
-						// Level 1 to 2 costs 300 gold. The following 900 check uses the level just
-						// set, so one click with 1200 or more gold buys both steps, ending at 300
-						// less.
+						// Level 1 to 2 costs 300 gold; the 900 check is its else, so one click buys
+						// one level.
 						if (objSelected.name == "Bonus1" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus1 == 1 && allGold >= 300) {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus1 = 2;
@@ -195,7 +194,7 @@ public class ShopScript : MonoBehaviour {
 
 						// Level 2 to 3 costs 900; level 3 is the highest, since no check starts
 						// from 3.
-						if (objSelected.name == "Bonus1" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus1 == 2 && allGold >= 900) {
+						else if (objSelected.name == "Bonus1" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus1 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus1 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
@@ -209,7 +208,7 @@ public class ShopScript : MonoBehaviour {
 								PlayerPrefs.SetInt ("AllGold", allGold);
 						}
 						
-						if (objSelected.name == "Bonus2" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus2 == 2 && allGold >= 900) {
+						else if (objSelected.name == "Bonus2" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus2 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus2 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
@@ -223,7 +222,7 @@ public class ShopScript : MonoBehaviour {
 								PlayerPrefs.SetInt ("AllGold", allGold);
 						}
 						
-						if (objSelected.name == "Bonus3" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus3 == 2 && allGold >= 900) {
+						else if (objSelected.name == "Bonus3" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus3 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus3 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
@@ -237,7 +236,7 @@ public class ShopScript : MonoBehaviour {
 								PlayerPrefs.SetInt ("AllGold", allGold);
 						}
 						
-						if (objSelected.name == "Bonus4" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus4 == 2 && allGold >= 900) {
+						else if (objSelected.name == "Bonus4" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus4 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus4 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
