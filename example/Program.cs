@@ -22,11 +22,11 @@ public static class Program {
 		while ((line = Console.ReadLine ()) != null && line != "quit") {
 			string[] words = line.Split (' ');
 			if (words [0] == "click") {
-				string name = line.Substring (6);
-				if (GameObject.Find (name) == null)
-					Console.WriteLine (name + " is not on screen");
+				GameObject target = GameObject.Find (line.Substring (6));
+				if (target == null)
+					Console.WriteLine (line.Substring (6) + " is not on screen");
 				else
-					Engine.Click (GameObject.Find (name));
+					Engine.Click (target);
 			} else if (words [0] == "frames") {
 				for (int i = int.Parse (words [1]); i > 0; i--)
 					Engine.Frame ();
