@@ -156,11 +156,16 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void ResetClearsEverySavedKey ()
+	public void ResetClearsEverySavedKeyAndQuitDoesNotWriteThemBack ()
 	{
-		Save ("AllGold=50", "HiScore=900", "Objectif1=1");
-		Run ("click BtnReset");
+		Save ("AllGold=50", "HiScore=900", "Multiplicate=3", "LevelBonus1=2", "Objectif1=1");
+		string screen = Run ("round 150 0 0", "click BtnShop", "click BtnQuit", "click BtnReset").Last ();
+		Assert.Contains ("TxtMultiplicate 1x1 \"X 1\"", screen);
+		Assert.Equal (0, Count (screen, "\"Objectif Completed\""));
 		Assert.Equal (0, PlayerPrefs.GetInt ("AllGold"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("HiScore"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("Multiplicate"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("LevelBonus1"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Objectif1"));
 	}
 }
