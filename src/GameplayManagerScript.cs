@@ -215,7 +215,8 @@ public class GameplayManagerScript : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Progress is written only on quit, so a crash or forced stop loses changes since launch.
+	/// Progress is written on quit (the shop also saves each bonus level it sells), so a crash or
+	/// forced stop loses goal and multiplier changes since launch.
 	/// </summary>
 	void OnApplicationQuit()
 	{

@@ -190,6 +190,7 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus1 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus1", 2);
 						}
 
 						// Level 2 to 3 costs 900; level 3 is the highest, since no check starts
@@ -198,6 +199,7 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus1 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus1", 3);
 						}
 						#endregion
 
@@ -206,12 +208,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus2 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus2", 2);
 						}
 						
 						else if (objSelected.name == "Bonus2" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus2 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus2 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus2", 3);
 						}
 						#endregion
 
@@ -220,12 +224,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus3 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus3", 2);
 						}
 						
 						else if (objSelected.name == "Bonus3" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus3 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus3 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus3", 3);
 						}
 						#endregion
 
@@ -234,12 +240,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus4 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus4", 2);
 						}
 						
 						else if (objSelected.name == "Bonus4" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus4 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus4 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
+								PlayerPrefs.SetInt ("LevelBonus4", 3);
 						}
 						#endregion
 				}
