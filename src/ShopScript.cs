@@ -190,7 +190,7 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus1 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus1", 2);
+								PlayerPrefs.SetInt ("LevelBonus1", GameplayManagerScript.levelBonus1);
 						}
 
 						// Level 2 to 3 costs 900; level 3 is the highest, since no check starts
@@ -199,7 +199,7 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus1 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus1", 3);
+								PlayerPrefs.SetInt ("LevelBonus1", GameplayManagerScript.levelBonus1);
 						}
 						#endregion
 
@@ -208,14 +208,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus2 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus2", 2);
+								PlayerPrefs.SetInt ("LevelBonus2", GameplayManagerScript.levelBonus2);
 						}
 						
 						else if (objSelected.name == "Bonus2" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus2 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus2 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus2", 3);
+								PlayerPrefs.SetInt ("LevelBonus2", GameplayManagerScript.levelBonus2);
 						}
 						#endregion
 
@@ -224,14 +224,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus3 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus3", 2);
+								PlayerPrefs.SetInt ("LevelBonus3", GameplayManagerScript.levelBonus3);
 						}
 						
 						else if (objSelected.name == "Bonus3" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus3 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus3 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus3", 3);
+								PlayerPrefs.SetInt ("LevelBonus3", GameplayManagerScript.levelBonus3);
 						}
 						#endregion
 
@@ -240,14 +240,14 @@ public class ShopScript : MonoBehaviour {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus4 = 2;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus4", 2);
+								PlayerPrefs.SetInt ("LevelBonus4", GameplayManagerScript.levelBonus4);
 						}
 						
 						else if (objSelected.name == "Bonus4" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus4 == 2 && allGold >= 900) {
 								allGold -= 900;
 								GameplayManagerScript.levelBonus4 = 3;
 								PlayerPrefs.SetInt ("AllGold", allGold);
-								PlayerPrefs.SetInt ("LevelBonus4", 3);
+								PlayerPrefs.SetInt ("LevelBonus4", GameplayManagerScript.levelBonus4);
 						}
 						#endregion
 				}
