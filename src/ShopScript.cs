@@ -183,7 +183,7 @@ public class ShopScript : MonoBehaviour {
 	{
 		if (objSelected != null) {
 
-						#region bonu1
+						#region bonus1
 						// Level 1 to 2 costs 300 gold; the 900 check is its else, so one click buys
 						// one level.
 						if (objSelected.name == "Bonus1" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus1 == 1 && allGold >= 300) {
@@ -203,7 +203,7 @@ public class ShopScript : MonoBehaviour {
 						}
 						#endregion
 
-						#region bonu2
+						#region bonus2
 						if (objSelected.name == "Bonus2" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus2 == 1 && allGold >= 300) {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus2 = 2;
@@ -219,7 +219,7 @@ public class ShopScript : MonoBehaviour {
 						}
 						#endregion
 
-						#region bonu3
+						#region bonus3
 						if (objSelected.name == "Bonus3" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus3 == 1 && allGold >= 300) {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus3 = 2;
@@ -235,7 +235,7 @@ public class ShopScript : MonoBehaviour {
 						}
 						#endregion
 
-						#region bonu4
+						#region bonus4
 						if (objSelected.name == "Bonus4" && hit.name == "BtnMenuBuy" && Input.GetMouseButtonDown (0) && GameplayManagerScript.levelBonus4 == 1 && allGold >= 300) {
 								allGold -= 300;
 								GameplayManagerScript.levelBonus4 = 2;
